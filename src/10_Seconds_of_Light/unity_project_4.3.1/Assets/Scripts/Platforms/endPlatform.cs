@@ -22,6 +22,7 @@ public class endPlatform : MonoBehaviour {
 	  	if(hit.collider.gameObject.tag == "Player") {
 	  		
 	  		print("level solved!");
+	  		endTransport.particlesActive = true;
 	  		
 	  		globalVars.lastSave = new Vector3(transform.position.x, transform.position.y+4, transform.position.z);
 	  		
