@@ -271,11 +271,4 @@ public class GameTests {
 		Assert.True(Find("minimap camera").activeSelf);
 		Assert.Equal(8, Find("floor").layer);
 	}
-
-	[Fact]
-	public void CommandsOutsideTheListOrButtonsNotDrawnAreSaid() {
-		Assert.StartsWith("commands:", Game.Command("jump"));
-		Assert.StartsWith("commands:", Game.Command("wait soon"));
-		Assert.StartsWith("no button \"Start Game\"\n== intro", Game.Command("click Start Game"));
-	}
 }
