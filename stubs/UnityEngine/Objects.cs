@@ -74,9 +74,10 @@ namespace UnityEngine {
 
 		// sends a message to every enabled script of an active object in the scene, starting each script first
 		internal void Send(string message, object arg) {
+			if (!Application.scene.Contains(this)) return;
 			foreach (Component component in components.ToArray()) {
 				MonoBehaviour script = component as MonoBehaviour;
-				if (script == null || !script.enabled || !active || !Application.scene.Contains(this)) continue;
+				if (script == null || !script.enabled || !active) continue;
 				if (!script.started) {
 					script.started = true;
 					script.Call("Start", null);
