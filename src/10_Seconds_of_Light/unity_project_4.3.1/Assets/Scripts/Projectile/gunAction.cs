@@ -11,10 +11,11 @@ public class gunAction : MonoBehaviour {
 	
 	private float offsetX = .6f;
 	private Vector3 gunRot = new Vector3(0, 0, 0);
+	private bool shootPressed; // a press seen in Update, for the next physics step
 	
 	void FixedUpdate () {
 		// let player shoot
-      	if (Input.GetButtonDown("Shoot") && globalVars.playerShots > 0) {
+      	if (shootPressed && globalVars.playerShots > 0) {
      	   	Rigidbody bullet;
      	   	bullet = Instantiate(projectile, transform.position, transform.rotation) as Rigidbody; //instantiate projectile at the player's postion
      	   	bullet.velocity = transform.TransformDirection(shootDirection * 40);
@@ -23,10 +24,12 @@ public class gunAction : MonoBehaviour {
      	   	
      	   	globalVars.playerShots--;
       	}
+      	shootPressed = false;
     }
     
     
 	void Update () {
+    	if (Input.GetButtonDown("Shoot")) shootPressed = true;
     	//bullet puts in direction where player is heading
     	if(Input.GetAxis("Vertical") > 0) {
     		offsetX = 0;
