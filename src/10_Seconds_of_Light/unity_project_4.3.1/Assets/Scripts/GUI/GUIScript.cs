@@ -27,7 +27,7 @@ public class GUIScript : MonoBehaviour
 		var elementMargin = elementWidth * 10f;
 		var elementHeight = fontSize * 2;
 		var elementPosLeft = elementWidth * 10;
-		var elementPosLeft2 = 4;
+		var elementPosTop = 4;
 		var iconOffsetX = 38;
 		var iconOffsetY = 8;
 		
@@ -36,27 +36,27 @@ public class GUIScript : MonoBehaviour
 		
 		// icon
 		GUIStyle style3 = GUI.skin.GetStyle("icon_light");
-		GUI.Box (new Rect(elementPosLeft + iconOffsetX, elementPosLeft2 + iconOffsetY, 30,30), string.Empty, style3);
+		GUI.Box (new Rect(elementPosLeft + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style3);
 			
 		// element 1 - display light time
 		lightTimeDisplay = (Mathf.Round(globalVars.lightTimer * 10)) / 10f;
-		GUI.Label (new Rect(elementPosLeft, elementPosLeft2, elementMargin, elementHeight), lightTimeDisplay.ToString(), style);
+		GUI.Label (new Rect(elementPosLeft, elementPosTop, elementMargin, elementHeight), lightTimeDisplay.ToString(), style);
 		
 		// element 2 - display shot count
 		GUI.contentColor = new Color32(111,208,000, 255);
 		// icon
 		GUIStyle style2 = GUI.skin.GetStyle("icon_ammo");
-		GUI.Box (new Rect(elementPosLeft*2 + elementMargin + iconOffsetX, elementPosLeft2 + iconOffsetY, 30,30), string.Empty, style2);
+		GUI.Box (new Rect(elementPosLeft*2 + elementMargin + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style2);
 	
-		GUI.Label (new Rect(elementPosLeft*2 + elementMargin, elementPosLeft2, elementMargin, elementHeight), globalVars.playerShots.ToString(), style);
+		GUI.Label (new Rect(elementPosLeft*2 + elementMargin, elementPosTop, elementMargin, elementHeight), globalVars.playerShots.ToString(), style);
 
 		// element 3 - display jump count
 		GUI.contentColor = new Color32(000, 255, 181, 255);
 		// icon
 		GUIStyle style4 = GUI.skin.GetStyle("icon_jump");
-		GUI.Box (new Rect(elementPosLeft*3 + elementMargin*2 + iconOffsetX, elementPosLeft2 + iconOffsetY, 30,30), string.Empty, style4);
+		GUI.Box (new Rect(elementPosLeft*3 + elementMargin*2 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style4);
 		
-		GUI.Label (new Rect(elementPosLeft*3 + elementMargin*2, elementPosLeft2, elementMargin, elementHeight), globalVars.playerJumps.ToString(), style);
+		GUI.Label (new Rect(elementPosLeft*3 + elementMargin*2, elementPosTop, elementMargin, elementHeight), globalVars.playerJumps.ToString(), style);
 		
 		
 		
@@ -64,23 +64,23 @@ public class GUIScript : MonoBehaviour
 		GUI.contentColor = new Color32(255, 216, 000, 255);
 		// icon
 		GUIStyle style5 = GUI.skin.GetStyle("icon_speed");
-		GUI.Box (new Rect(elementPosLeft*4 + elementMargin*3 + iconOffsetX, elementPosLeft2 + iconOffsetY, 30,30), string.Empty, style5);
+		GUI.Box (new Rect(elementPosLeft*4 + elementMargin*3 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style5);
 		
 		speedTimeDisplay = (Mathf.Round(globalVars.speedBoostTime * 10)) / 10f;
-		GUI.Label (new Rect(elementPosLeft*4 + elementMargin*3, elementPosLeft2, elementMargin, elementHeight), speedTimeDisplay.ToString(), style);
+		GUI.Label (new Rect(elementPosLeft*4 + elementMargin*3, elementPosTop, elementMargin, elementHeight), speedTimeDisplay.ToString(), style);
 		
 		// element 5 - display game time
 		GUI.contentColor = Color.white;
 		// icon
 		GUIStyle style6 = GUI.skin.GetStyle("icon_time");
-		GUI.Box (new Rect(elementPosLeft*5 + elementMargin*4 + iconOffsetX, elementPosLeft2 + iconOffsetY, 30,30), string.Empty, style6);
+		GUI.Box (new Rect(elementPosLeft*5 + elementMargin*4 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style6);
 		
 		playTimeDisplay = (Mathf.Round(globalVars.playTime * 10)) / 10f;
-		GUI.Label (new Rect(elementPosLeft*5 + elementMargin*4, elementPosLeft2, elementMargin, elementHeight), playTimeDisplay.ToString(), style);
+		GUI.Label (new Rect(elementPosLeft*5 + elementMargin*4, elementPosTop, elementMargin, elementHeight), playTimeDisplay.ToString(), style);
 		
 
 		// element 6 - display messages
-		GUI.Label(new Rect (elementPosLeft,elementPosLeft2*2 + elementHeight,Screen.width, elementHeight*2), globalVars.GUImessage, style);
+		GUI.Label(new Rect (elementPosLeft,elementPosTop*2 + elementHeight,Screen.width, elementHeight*2), globalVars.GUImessage, style);
 		
 	}
 }

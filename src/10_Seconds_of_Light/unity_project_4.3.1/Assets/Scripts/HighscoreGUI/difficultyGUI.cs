@@ -29,8 +29,8 @@ public class difficultyGUI : MonoBehaviour {
 		var buttonWidth = elementWidthPx*25;
 		var buttonHeight = fontSize*2.5f;
 		var buttonPosLeft = elementWidthPx*7.5f;
-		var buttonPosLeft2 = elementHeightPx*20f;
-		var buttonPosLeft3 = elementHeightPx*20f;
+		var buttonPosTop = elementHeightPx*20f;
+		var buttonPosTopDiff = elementHeightPx*20f;
 		var descOffset = elementWidthPx*5;
 		
 		var boxPos = buttonPosLeft+buttonWidth+descOffset;
@@ -47,20 +47,20 @@ public class difficultyGUI : MonoBehaviour {
 		GUI.Label(new Rect(0,10, Screen.width, fontSize*4), "10 Seconds of Light | difficulty selection", style);
 		
 		// draw a box around the buttons to show current difficulty
-		GUI.Box(new Rect(boxPos,buttonPosLeft2+buttonPosLeft3, buttonWidth, buttonHeight+10), string.Empty, "markerBox");
+		GUI.Box(new Rect(boxPos,buttonPosTop+buttonPosTopDiff, buttonWidth, buttonHeight+10), string.Empty, "markerBox");
 		
 		// draw the buttons
-		if(GUI.Button(new Rect(buttonPosLeft,buttonPosLeft2+buttonPosLeft3, buttonWidth, buttonHeight), "Kids mode", buttonStyle)) {
+		if(GUI.Button(new Rect(buttonPosLeft,buttonPosTop+buttonPosTopDiff, buttonWidth, buttonHeight), "Kids mode", buttonStyle)) {
 			globalVars.difficulty = "easy";
 			globalVars.miniMapLevel = 2;
 		}
 		
-		if(GUI.Button(new Rect(buttonPosLeft+buttonWidth+descOffset,buttonPosLeft2+buttonPosLeft3, buttonWidth, buttonHeight), "Normal mode", buttonStyle)) {
+		if(GUI.Button(new Rect(buttonPosLeft+buttonWidth+descOffset,buttonPosTop+buttonPosTopDiff, buttonWidth, buttonHeight), "Normal mode", buttonStyle)) {
 			globalVars.difficulty = "normal";
 			globalVars.miniMapLevel = 0;
 		}
 		
-		if(GUI.Button(new Rect(buttonPosLeft+buttonWidth*2+descOffset*2,buttonPosLeft2+buttonPosLeft3, buttonWidth, buttonHeight), "Frustrating mode", buttonStyle)) {
+		if(GUI.Button(new Rect(buttonPosLeft+buttonWidth*2+descOffset*2,buttonPosTop+buttonPosTopDiff, buttonWidth, buttonHeight), "Frustrating mode", buttonStyle)) {
 			globalVars.difficulty = "hard";
 			globalVars.miniMapLevel = 0;
 		}
@@ -68,9 +68,9 @@ public class difficultyGUI : MonoBehaviour {
 		
 		// draw the descriptions
 		
-		GUI.Label (new Rect(buttonPosLeft,buttonPosLeft2+buttonPosLeft3*2, buttonWidth, buttonHeight*2), "Really easy mode with a minimap. You can basically play without using any light in this mode.", descStyle);
-		GUI.Label (new Rect(buttonPosLeft+buttonWidth+descOffset,buttonPosLeft2+buttonPosLeft3*2, buttonWidth, buttonHeight*2), "Normal mode. Challenging but not easy. Recommended for most players.", descStyle);
-		GUI.Label (new Rect(buttonPosLeft+buttonWidth*2+descOffset*2,buttonPosLeft2+buttonPosLeft3*2, buttonWidth, buttonHeight*2), "Hard mode with sensitive physics controls. Use if normal mode is too easy for you and you like to curse a lot.", descStyle);
+		GUI.Label (new Rect(buttonPosLeft,buttonPosTop+buttonPosTopDiff*2, buttonWidth, buttonHeight*2), "Really easy mode with a minimap. You can basically play without using any light in this mode.", descStyle);
+		GUI.Label (new Rect(buttonPosLeft+buttonWidth+descOffset,buttonPosTop+buttonPosTopDiff*2, buttonWidth, buttonHeight*2), "Normal mode. Challenging but not easy. Recommended for most players.", descStyle);
+		GUI.Label (new Rect(buttonPosLeft+buttonWidth*2+descOffset*2,buttonPosTop+buttonPosTopDiff*2, buttonWidth, buttonHeight*2), "Hard mode with sensitive physics controls. Use if normal mode is too easy for you and you like to curse a lot.", descStyle);
 		
 		
 		

@@ -29,12 +29,12 @@ public class menuGUI : MonoBehaviour {
 		var buttonWidth = widthPx*30;
 		var buttonHeight = fontSize*2;
 		var buttonPosLeft = widthPx*40;
-		var buttonPosLeft2 = heightPx*30;
-		var buttonPosLeftDiff = heightPx*15;
+		var buttonPosTop = heightPx*30;
+		var buttonPosTopDiff = heightPx*15;
 		
 		GUI.Label(new Rect(0,10, Screen.width, fontSize*4), "10 Seconds of Light", style);
 		
-		if(GUI.Button(new Rect (buttonPosLeft, buttonPosLeft2, buttonWidth, buttonHeight), "Start Game", buttonStyle)) {
+		if(GUI.Button(new Rect (buttonPosLeft, buttonPosTop, buttonWidth, buttonHeight), "Start Game", buttonStyle)) {
 			if(globalVars.tutorialLevel < 5) {
 				Application.LoadLevel("tutorial1");
 			} else {
@@ -43,15 +43,15 @@ public class menuGUI : MonoBehaviour {
 			}
 		}
 		
-		if(GUI.Button(new Rect (buttonPosLeft, buttonPosLeft2+buttonPosLeftDiff, buttonWidth, buttonHeight), "Level Select", buttonStyle)) {
+		if(GUI.Button(new Rect (buttonPosLeft, buttonPosTop+buttonPosTopDiff, buttonWidth, buttonHeight), "Level Select", buttonStyle)) {
 			Application.LoadLevel("levelSelect");
 		}
 		
-		if(GUI.Button(new Rect (buttonPosLeft, buttonPosLeft2+buttonPosLeftDiff*2, buttonWidth, buttonHeight), "Set Difficulty", buttonStyle)) {
+		if(GUI.Button(new Rect (buttonPosLeft, buttonPosTop+buttonPosTopDiff*2, buttonWidth, buttonHeight), "Set Difficulty", buttonStyle)) {
 			Application.LoadLevel("setDifficulty");
 		}
 		
-		if(GUI.Button(new Rect (buttonPosLeft, buttonPosLeft2+buttonPosLeftDiff*3, buttonWidth, buttonHeight), "Quit", buttonStyle)) {
+		if(GUI.Button(new Rect (buttonPosLeft, buttonPosTop+buttonPosTopDiff*3, buttonWidth, buttonHeight), "Quit", buttonStyle)) {
 			Application.Quit();
 		}
 		
