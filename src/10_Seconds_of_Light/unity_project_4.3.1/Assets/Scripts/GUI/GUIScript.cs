@@ -35,8 +35,8 @@ public class GUIScript : MonoBehaviour
 		GUI.Box (new Rect(0,0,Screen.width, 50), string.Empty);
 		
 		// icon
-		GUIStyle style3 = GUI.skin.GetStyle("icon_light");
-		GUI.Box (new Rect(elementPosLeft + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style3);
+		GUIStyle lightIconStyle = GUI.skin.GetStyle("icon_light");
+		GUI.Box (new Rect(elementPosLeft + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, lightIconStyle);
 			
 		// element 1 - display light time
 		lightTimeDisplay = (Mathf.Round(globalVars.lightTimer * 10)) / 10f;
@@ -45,16 +45,16 @@ public class GUIScript : MonoBehaviour
 		// element 2 - display shot count
 		GUI.contentColor = new Color32(111,208,000, 255);
 		// icon
-		GUIStyle style2 = GUI.skin.GetStyle("icon_ammo");
-		GUI.Box (new Rect(elementPosLeft*2 + elementMargin + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style2);
+		GUIStyle ammoIconStyle = GUI.skin.GetStyle("icon_ammo");
+		GUI.Box (new Rect(elementPosLeft*2 + elementMargin + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, ammoIconStyle);
 	
 		GUI.Label (new Rect(elementPosLeft*2 + elementMargin, elementPosTop, elementMargin, elementHeight), globalVars.playerShots.ToString(), style);
 
 		// element 3 - display jump count
 		GUI.contentColor = new Color32(000, 255, 181, 255);
 		// icon
-		GUIStyle style4 = GUI.skin.GetStyle("icon_jump");
-		GUI.Box (new Rect(elementPosLeft*3 + elementMargin*2 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style4);
+		GUIStyle jumpIconStyle = GUI.skin.GetStyle("icon_jump");
+		GUI.Box (new Rect(elementPosLeft*3 + elementMargin*2 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, jumpIconStyle);
 		
 		GUI.Label (new Rect(elementPosLeft*3 + elementMargin*2, elementPosTop, elementMargin, elementHeight), globalVars.playerJumps.ToString(), style);
 		
@@ -63,8 +63,8 @@ public class GUIScript : MonoBehaviour
 		// element 4 - display speed boost time
 		GUI.contentColor = new Color32(255, 216, 000, 255);
 		// icon
-		GUIStyle style5 = GUI.skin.GetStyle("icon_speed");
-		GUI.Box (new Rect(elementPosLeft*4 + elementMargin*3 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style5);
+		GUIStyle speedIconStyle = GUI.skin.GetStyle("icon_speed");
+		GUI.Box (new Rect(elementPosLeft*4 + elementMargin*3 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, speedIconStyle);
 		
 		speedTimeDisplay = (Mathf.Round(globalVars.speedBoostTime * 10)) / 10f;
 		GUI.Label (new Rect(elementPosLeft*4 + elementMargin*3, elementPosTop, elementMargin, elementHeight), speedTimeDisplay.ToString(), style);
@@ -72,8 +72,8 @@ public class GUIScript : MonoBehaviour
 		// element 5 - display game time
 		GUI.contentColor = Color.white;
 		// icon
-		GUIStyle style6 = GUI.skin.GetStyle("icon_time");
-		GUI.Box (new Rect(elementPosLeft*5 + elementMargin*4 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, style6);
+		GUIStyle timeIconStyle = GUI.skin.GetStyle("icon_time");
+		GUI.Box (new Rect(elementPosLeft*5 + elementMargin*4 + iconOffsetX, elementPosTop + iconOffsetY, 30,30), string.Empty, timeIconStyle);
 		
 		playTimeDisplay = (Mathf.Round(globalVars.playTime * 10)) / 10f;
 		GUI.Label (new Rect(elementPosLeft*5 + elementMargin*4, elementPosTop, elementMargin, elementHeight), playTimeDisplay.ToString(), style);

@@ -17,8 +17,8 @@ public class introGUI : MonoBehaviour {
 		GUIStyle style = GUI.skin.GetStyle("heading");
 		style.fontSize = fontSize*2;
 		
-		GUIStyle style2 = GUI.skin.GetStyle("Label");
-		style2.fontSize = fontSize;
+		GUIStyle textStyle = GUI.skin.GetStyle("Label");
+		textStyle.fontSize = fontSize;
 		
 		//relative scaling
 		var widthPx = Screen.width * .01f;
@@ -26,7 +26,7 @@ public class introGUI : MonoBehaviour {
 		var titlePos = widthPx*5;
 		
 		GUI.Label(new Rect(0,10, Screen.width, fontSize*4), "10 Seconds of Light", style);
-		GUI.Label(new Rect(titlePos,fontSize*5, Screen.width*.9f, Screen.height*.9f-titlePos*2), introText, style2);
+		GUI.Label(new Rect(titlePos,fontSize*5, Screen.width*.9f, Screen.height*.9f-titlePos*2), introText, textStyle);
 		
 	}
 }
