@@ -19,7 +19,7 @@ public class gunAction : MonoBehaviour {
      	   	Rigidbody bullet;
      	   	bullet = Instantiate(projectile, transform.position, transform.rotation) as Rigidbody; //instantiate projectile at the player's postion
      	   	bullet.velocity = transform.TransformDirection(shootDirection * 40);
-     	   	(bullet.collider as Collider).isTrigger = true;
+     	   	bullet.collider.isTrigger = true;
      	   	print("shooting");
      	   	
      	   	globalVars.playerShots--;
