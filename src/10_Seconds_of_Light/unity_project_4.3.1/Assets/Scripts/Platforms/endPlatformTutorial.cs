@@ -56,8 +56,7 @@ public class endPlatformTutorial : MonoBehaviour {
   				globalVars.nextLevel();
   				Application.LoadLevel("level1");
   			} else {
-  				var nextLevel = "tutorial"+globalVars.tutorialLevel;
-  				Application.LoadLevel(nextLevel);
+  				Application.LoadLevel("tutorial"+globalVars.tutorialLevel);
   			}
   		}
   		
@@ -97,8 +96,7 @@ public class endPlatformTutorial : MonoBehaviour {
 			globalVars.nextLevel();
 			Application.LoadLevel("level1");
 		} else {
-			var nextLevel = "tutorial"+globalVars.tutorialLevel;
-			Application.LoadLevel(nextLevel);
+			Application.LoadLevel("tutorial"+globalVars.tutorialLevel);
 		}
 	}
   	
