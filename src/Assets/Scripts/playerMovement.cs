@@ -3,7 +3,7 @@ using UnityEngine;
 public class playerMovement : MonoBehaviour {
 	private bool playerGrounded;
 	private bool playerAirborne;
-	private float distanceToObstacle;
+	private float distanceToGround;
 
 	void FixedUpdate () 
 	{
@@ -11,11 +11,11 @@ public class playerMovement : MonoBehaviour {
 		// checks if player is on the ground/out of the air
 		if (Physics.SphereCast(transform.position, 1, -Vector3.up, out groundclose, 1 <<LayerMask.NameToLayer("MiniMap")))
 		{
-			distanceToObstacle = groundclose.distance;
+			distanceToGround = groundclose.distance;
 		}
 		if(playerGrounded == true)
 		{
-			print ("pg" + distanceToObstacle);
+			print ("pg" + distanceToGround);
 		}
 		// horizontal movement of the ball, force depends on the difficulty level				
 		if (playerGrounded == true && globalVars.controlsActive == true) 
